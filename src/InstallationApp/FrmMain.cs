@@ -141,8 +141,8 @@ namespace InstallationApp
         /// Iv and Salt go to EncryptionHelper for both encryption and decryption. Data encrypted
         /// with other values cannot be read back through DecryptField.
         /// </summary>
-        public const string Iv = "IV_PLACEHOLDER";
-        public const string Salt = "SALT_PLACEHOLDER";
+        public const string Iv = "B426D3C61A6F36ACC163A23BFF80917D";
+        public const string Salt = "FBD23A47F501508B";
         public static string SyleLioProductName = "PelreZa";
         public static string SyleLioSubProductName = "CredProv";
         public static string CredProvSubKeyPath = @"SOFTWARE\" + SyleLioProductName + @"\" + SyleLioSubProductName;
