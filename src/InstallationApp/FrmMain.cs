@@ -183,6 +183,7 @@ namespace InstallationApp
             LoadInitialAuth("-1");
             Load2FaPolicy("0");
             LoadLoggingLevelComboBox(LogLevelNone);
+            LoadSecureComboBox("1");
 
             // If there are stored values, load stored values into the forms, otherwise defaults will be assigned on the forms
             if (CredProvKeyPathExists())
