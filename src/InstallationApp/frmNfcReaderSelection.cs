@@ -33,7 +33,7 @@ namespace InstallationApp
         /// SCARD result codes have the high bit set, so unchecked casts them to the negative int
         /// values the imports return.
         /// </summary>
-        private const int SCARD_E_NO_SERVICE = unchecked((int)0x80100001);
+        private const int SCARD_E_NO_SERVICE = unchecked((int)0x8010001D);
         private const int SCARD_E_NO_READERS_AVAILABLE = unchecked((int)0x8010002E);
         
         // Reader state constants
