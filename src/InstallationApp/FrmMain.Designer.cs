@@ -629,7 +629,6 @@ namespace InstallationApp
             this.buttonImport.TabIndex = 4;
             this.buttonImport.Text = "Import";
             this.buttonImport.UseVisualStyleBackColor = true;
-            this.buttonImport.Visible = false;
             this.buttonImport.Click += new System.EventHandler(this.buttonImport_Click);
             // 
             // buttonExport
@@ -642,7 +641,6 @@ namespace InstallationApp
             this.buttonExport.TabIndex = 5;
             this.buttonExport.Text = "Export";
             this.buttonExport.UseVisualStyleBackColor = true;
-            this.buttonExport.Visible = false;
             this.buttonExport.Click += new System.EventHandler(this.buttonExport_Click);
             // 
             // tableLayoutPanel14

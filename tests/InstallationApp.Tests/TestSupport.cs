@@ -87,7 +87,9 @@ namespace InstallationApp.Tests
 
         public static object Field(object target, string name)
         {
-            return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+            var type = target.GetType();
+            while (type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic) == null) type = type.BaseType;
+            return type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
         }
 
         public static object Call(object target, string method, params object[] args)
@@ -148,6 +150,35 @@ namespace InstallationApp.Tests
         public static void ClickLater(Form form, string button)
         {
             form.BeginInvoke(new Action(() => Click(form, button)));
+        }
+
+        /// <summary>
+        /// Answers with path the file dialog that Import and Export open on a thread of their
+        /// own while the UI thread waits, so it is watched for from a background thread.
+        /// </summary>
+        public static void AnswerFileDialog(string path)
+        {
+            var watcher = new System.Threading.Thread(() =>
+            {
+                for (var tries = 0; tries < 200; tries++)
+                {
+                    var form = Application.OpenForms.Cast<Form>().ToArray()
+                        .FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.IsHandleCreated);
+                    if (form != null)
+                    {
+                        var dialog = Field(form, "owner");
+                        form.BeginInvoke(new Action(() =>
+                        {
+                            ((ComboBox)Field(dialog, "fileNameComboBox")).Text = path;
+                            ((Button)Field(dialog, "openSaveButton")).PerformClick();
+                        }));
+                        return;
+                    }
+                    System.Threading.Thread.Sleep(50);
+                }
+            });
+            watcher.IsBackground = true;
+            watcher.Start();
         }
 
         /// <summary>
