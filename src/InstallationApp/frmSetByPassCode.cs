@@ -66,12 +66,6 @@ namespace InstallationApp
             Close();
         }
 
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            DialogResult = DialogResult.Cancel;
-            Close();
-        }
-
         private void InitializeComponent()
         {
             checkboxAllowBypassCode = new CheckBox();
@@ -119,7 +113,7 @@ namespace InstallationApp
             btnCancel.Size = new Size(75, 25);
             btnCancel.TabIndex = 3;
             btnCancel.Text = "Cancel";
-            btnCancel.Click += btnCancel_Click;
+            btnCancel.DialogResult = DialogResult.Cancel;
             // 
             // frmSetByPassCode
             // 

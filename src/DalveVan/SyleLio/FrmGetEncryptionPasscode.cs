@@ -47,12 +47,6 @@ namespace DalveVan.SyleLio
             Close();
         }
 
-        private void btnCancel_Click(object sender, EventArgs e)
-        {
-            DialogResult = DialogResult.Cancel;
-            Close();
-        }
-
         private void InitializeComponent()
         {
             labelPasscode = new Label();
@@ -92,7 +86,7 @@ namespace DalveVan.SyleLio
             btnCancel.Size = new Size(75, 25);
             btnCancel.TabIndex = 2;
             btnCancel.Text = "Cancel";
-            btnCancel.Click += btnCancel_Click;
+            btnCancel.DialogResult = DialogResult.Cancel;
             // 
             // FrmGetEncryptionPasscode
             // 
