@@ -582,15 +582,19 @@ namespace InstallationApp
             // CreateSubKey leaves an existing key as it is. The key is then reopened writable, so
             // each level exists before the next is created, giving
             // SOFTWARE\<product>\<sub-product>.
-            softwareKey.CreateSubKey(SyleLioProductName);
+            softwareKey.CreateSubKey(SyleLioProductName).Close();
+            var parentKey = softwareKey;
             softwareKey = softwareKey.OpenSubKey(SyleLioProductName, true);
+            parentKey.Close();
             if (softwareKey == null)
             {
                 throw new Exception(@"Registry key " + SyleLioProductName + @" is null");
             }
 
-            softwareKey.CreateSubKey(SyleLioSubProductName);
+            softwareKey.CreateSubKey(SyleLioSubProductName).Close();
+            parentKey = softwareKey;
             softwareKey = softwareKey.OpenSubKey(SyleLioSubProductName, true);
+            parentKey.Close();
             if (softwareKey == null)
             {
                 throw new Exception(@"Registry key " + SyleLioProductName + @" is null");
@@ -639,6 +643,7 @@ namespace InstallationApp
             SaveRegistryLoggingSettings(softwareKey);
             SaveProxySettings(softwareKey);
             SaveNfcAllowedReaders(softwareKey);
+            softwareKey.Close();
         }
 
         public bool IsPassCodeCorrect(string passcode, string sig)
@@ -1297,8 +1302,9 @@ namespace InstallationApp
 
                 // With no stored domain, a manual setup is seeded from the current user's Internet
                 // Settings when ProxyEnable is 1. The domain becomes the scheme, "://" and the
-                // host. The port always comes from Uri.Port, which is never empty and is 80 for an
-                // http URI with no explicit port. new Uri throws on a value it cannot parse, and
+                // host; a value without a scheme, such as the usual host:port, is read as http.
+                // The port always comes from Uri.Port, which is never empty and is 80 for an http
+                // URI with no explicit port. new Uri throws on a value it cannot parse, and
                 // nothing here catches it.
                 if (string.IsNullOrEmpty(textBoxProxyDomain.Text) && GetRegistryProxyServerItemInt(@"ProxyEnable", 0) == 1)
                 {
@@ -1306,7 +1312,7 @@ namespace InstallationApp
                     if (!string.IsNullOrEmpty(proxyServer))
                     {
                         textBoxProxyPort.Text = Properties.Resources.FrmMain_textBoxProxyPort_TextChanged__80;
-                        var uri = new Uri(proxyServer);
+                        var uri = new Uri(proxyServer.Contains(Uri.SchemeDelimiter) ? proxyServer : Uri.UriSchemeHttp + Uri.SchemeDelimiter + proxyServer);
                         textBoxProxyDomain.Text = uri.Scheme + Uri.SchemeDelimiter + uri.Host;
                         if (!string.IsNullOrEmpty(uri.Port.ToString()))
                         {
@@ -1378,9 +1384,12 @@ namespace InstallationApp
         #region ImportExport
         private bool CredProvKeyPathExists()
         {
-            var confirmRegistryKey = Registry.LocalMachine.OpenSubKey(CredProvSubKeyPath) != null ? @"exists." : @"not found.";
-            listBoxLog.Items.Add(@"Checking registry key " + CredProvKeyPath + @". Registry key " + confirmRegistryKey);
-            return Registry.LocalMachine.OpenSubKey(CredProvSubKeyPath) != null;
+            using (var registryKey = Registry.LocalMachine.OpenSubKey(CredProvSubKeyPath))
+            {
+                var confirmRegistryKey = registryKey != null ? @"exists." : @"not found.";
+                listBoxLog.Items.Add(@"Checking registry key " + CredProvKeyPath + @". Registry key " + confirmRegistryKey);
+                return registryKey != null;
+            }
         }
 
         /// <summary>

@@ -98,8 +98,9 @@ namespace InstallationApp
                 var key = line.Substring(0, index).Trim();
                 var value = line.Substring(index + 1).Trim();
 
-                if ((value.StartsWith("\"") && value.EndsWith("\"")) ||
-                    (value.StartsWith("'") && value.EndsWith("'")))
+                if (value.Length > 1 &&
+                    ((value.StartsWith("\"") && value.EndsWith("\"")) ||
+                     (value.StartsWith("'") && value.EndsWith("'"))))
                 {
                     value = value.Substring(1, value.Length - 2);
                 }

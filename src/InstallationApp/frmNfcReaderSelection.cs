@@ -76,6 +76,7 @@ namespace InstallationApp
         private const int SCARD_W_UNSUPPORTED_CARD = unchecked((int)0x80100065);
 
         private IContainer components;
+        private ToolTip toolTip;
         private TableLayoutPanel tableLayoutPanelMain;
         private CheckedListBox checkedListBoxReaders;
         private TableLayoutPanel tableLayoutPanelButtons;
@@ -168,7 +169,8 @@ namespace InstallationApp
             this.KeyDown += FrmNfcReaderSelection_KeyDown;
 
             // Set up tooltips for buttons
-            ToolTip toolTip = new ToolTip();
+            components = new Container();
+            toolTip = new ToolTip(components);
             toolTip.SetToolTip(btnRefresh, "Refresh the list of available NFC readers (F5)");
             toolTip.SetToolTip(btnSelectAll, "Select all available NFC readers (Ctrl+A)");
             toolTip.SetToolTip(btnSelectNone, "Deselect all NFC readers (Ctrl+N)");
@@ -279,7 +281,7 @@ namespace InstallationApp
         private void btnOK_Click(object sender, EventArgs e)
         {
             SelectedReaders.Clear();
-            foreach (ReaderItem item in checkedListBoxReaders.CheckedItems)
+            foreach (ReaderItem item in checkedListBoxReaders.CheckedItems.OfType<ReaderItem>())
             {
                 SelectedReaders.Add(item.ReaderName);
             }
@@ -312,7 +314,6 @@ namespace InstallationApp
             {
                 string status = reader.IsConnected ? "Connected" : "Disconnected";
                 string statusIndicator = reader.IsConnected ? "Green" : "Red";
-                ToolTip toolTip = new ToolTip();
                 toolTip.SetToolTip(checkedListBoxReaders, $"{reader.ReaderName} - {status} ({statusIndicator} circle)");
             }
         }
@@ -817,11 +818,11 @@ namespace InstallationApp
 
         private void UpdateButtonStates()
         {
-            // Counts include placeholder text rows, not only readers. OK needs at least one
-            // checked row unless the list is completely empty. While OK is disabled, AcceptButton
-            // is cleared so Enter does not trigger it.
-            int checkedCount = checkedListBoxReaders.CheckedItems.Count;
-            int totalCount = checkedListBoxReaders.Items.Count;
+            // Counts take only readers, not placeholder text rows. OK needs at least one checked
+            // reader unless the list has no readers. While OK is disabled, AcceptButton is cleared
+            // so Enter does not trigger it.
+            int checkedCount = checkedListBoxReaders.CheckedItems.OfType<ReaderItem>().Count();
+            int totalCount = checkedListBoxReaders.Items.OfType<ReaderItem>().Count();
 
             // Enable OK button if there are no readers (edge case) or if at least one reader is selected
             btnOK.Enabled = totalCount == 0 || checkedCount > 0;
@@ -838,8 +839,8 @@ namespace InstallationApp
                 bool anySelected = checkedCount > 0;
                 
                 // Select All is available only while something is unchecked, and Select None only
-                // while something is checked. With 2 of 3 checked, both are enabled. On an empty
-                // list both keep their previous state.
+                // while something is checked. With 2 of 3 checked, both are enabled. With no
+                // readers listed both keep their previous state.
                 btnSelectAll.Enabled = !allSelected;
                 btnSelectNone.Enabled = anySelected;
             }

@@ -105,7 +105,7 @@ namespace InstallationApp.Tests
         }
 
         [Fact]
-        public void NoServiceOrNoReaders_ShowsItsMessageAndThePlaceholderRow()
+        public void NoServiceOrNoReaders_ShowsItsMessageAndThePlaceholderRow_AndOkAllowsAll()
         {
             var cases = new[]
             {
@@ -121,17 +121,22 @@ namespace InstallationApp.Tests
                 {
                     var texts = new List<string>();
                     string[] rows = null;
+                    var okEnabled = false;
                     Ui.Answering(() => Ui.Click(form, "buttonEditNfcReaders"),
                         Ui.MessageBox(texts),
                         Listed("No NFC readers found", dialog =>
                         {
                             rows = Rows(dialog);
-                            Ui.ClickLater(dialog, "btnCancel");
+                            okEnabled = Ui.Get<Button>(dialog, "btnOK").Enabled;
+                            List(dialog).SetItemChecked(0, true);
+                            Ui.ClickLater(dialog, "btnOK");
                         }));
 
                     Assert.StartsWith(scan.Message, texts.Single());
                     Assert.Equal(new[] { "  No NFC readers found" }, rows);
+                    Assert.True(okEnabled);
                     Assert.Equal("All NFC Readers Allowed", Ui.Get<TextBox>(form, "textBoxNfcReaders").Text);
+                    Assert.Contains("Pending change: All NFC readers will be allowed", Ui.Get<ListBox>(form, "listBoxLog").Items.Cast<string>());
                 }
             }
         }

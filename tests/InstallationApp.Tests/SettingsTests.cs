@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 namespace InstallationApp.Tests
@@ -153,6 +154,37 @@ namespace InstallationApp.Tests
                 Assert.Equal("2", CredProvKey.Get("ProxySetting"));
                 Assert.Null(CredProvKey.Get("ProxyDomain"));
                 Assert.Null(CredProvKey.Get("ProxyPort"));
+            }
+        }
+
+        [Fact]
+        public void Proxy_ManualWithoutDomain_IsSeededFromTheUsersHostAndPort_AndLaterSettingsStillLoad()
+        {
+            var names = new[] { "ProxyEnable", "ProxyServer" };
+            using (new CredProvKey("ProxySetting", "1", "LogLevel", "Warning", "NfcAllowedReaders", "A,B"))
+            using (var settings = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Internet Settings"))
+            {
+                var saved = new[] { settings.GetValue(names[0]), settings.GetValue(names[1]) };
+                settings.SetValue(names[0], 1);
+                settings.SetValue(names[1], "127.0.0.1:3128");
+                try
+                {
+                    using (var form = Ui.OpenMain())
+                    {
+                        Assert.Equal("http://127.0.0.1", Ui.Get<TextBox>(form, "textBoxProxyDomain").Text);
+                        Assert.Equal("3128", Ui.Get<TextBox>(form, "textBoxProxyPort").Text);
+                        Assert.Equal("Warning", Ui.Get<ComboBox>(form, "comboBoxLogLevel").Text);
+                        Assert.Equal("A\r\nB", Ui.Get<TextBox>(form, "textBoxNfcReaders").Text);
+                    }
+                }
+                finally
+                {
+                    for (var i = 0; i < names.Length; i++)
+                    {
+                        if (saved[i] == null) settings.DeleteValue(names[i], false);
+                        else settings.SetValue(names[i], saved[i]);
+                    }
+                }
             }
         }
 
