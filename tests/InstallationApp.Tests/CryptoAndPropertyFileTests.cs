@@ -12,8 +12,11 @@ namespace InstallationApp.Tests
         [Fact]
         public void EncryptionHelper_WithFrmMainsIvAndSalt_DecryptsWhatItEncrypted()
         {
-            var encrypted = new EncryptionHelper(FrmMain.Iv, "file passcode", FrmMain.Salt).LocalEncVariableStringDataToBase64("8642");
-            Assert.Equal("8642", new EncryptionHelper(FrmMain.Iv, "file passcode", FrmMain.Salt).LocalDecVariableStringFromBase64(encrypted));
+            foreach (var text in new[] { "8642", "Zürich 8642 €" })
+            {
+                var encrypted = new EncryptionHelper(FrmMain.Iv, "file passcode", FrmMain.Salt).LocalEncVariableStringDataToBase64(text);
+                Assert.Equal(text, new EncryptionHelper(FrmMain.Iv, "file passcode", FrmMain.Salt).LocalDecVariableStringFromBase64(encrypted));
+            }
         }
 
         [Fact]

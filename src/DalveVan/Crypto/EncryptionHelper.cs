@@ -62,7 +62,7 @@ namespace DalveVan.Crypto
 
         public byte[] LocalEncVariableStringData(string data)
         {
-            var ana = new ASCIIEncoding();
+            var ana = new UTF8Encoding();
             var buf = ana.GetBytes(data);
             var buf2 = LocalEncVariableData(buf);
             return buf2;
@@ -70,7 +70,7 @@ namespace DalveVan.Crypto
 
         public string LocalEncVariableStringDataToBase64(string data)
         {
-            var ana = new ASCIIEncoding();
+            var ana = new UTF8Encoding();
             var buf = ana.GetBytes(data);
             var buf2 = LocalEncVariableData(buf);
             return Convert.ToBase64String(buf2);

@@ -46,11 +46,11 @@ namespace DalveVan.Crypto
                 }
             }
 
-            var symmetricKey = new RijndaelManaged {Mode = CipherMode.CBC};
+            using var symmetricKey = new RijndaelManaged {Mode = CipherMode.CBC};
 
-            ICryptoTransform encryptor = symmetricKey.CreateEncryptor(keyBytes, initVectorBytes);
-            var memoryStream = new MemoryStream();
-            var cryptoStream = new CryptoStream(memoryStream, encryptor, CryptoStreamMode.Write);
+            using ICryptoTransform encryptor = symmetricKey.CreateEncryptor(keyBytes, initVectorBytes);
+            using var memoryStream = new MemoryStream();
+            using var cryptoStream = new CryptoStream(memoryStream, encryptor, CryptoStreamMode.Write);
             cryptoStream.Write(plainTextBytes, 0, plainTextBytes.Length);
             cryptoStream.FlushFinalBlock();
             var cipherTextBytes = memoryStream.ToArray();
@@ -88,17 +88,22 @@ namespace DalveVan.Crypto
                 }
             }
 
-            var symmetricKey = new RijndaelManaged {Mode = CipherMode.CBC, Padding = PaddingMode.Zeros};
+            using var symmetricKey = new RijndaelManaged {Mode = CipherMode.CBC, Padding = PaddingMode.Zeros};
 
-            ICryptoTransform decryptor = symmetricKey.CreateDecryptor(keyBytes, initVectorBytes);
+            using ICryptoTransform decryptor = symmetricKey.CreateDecryptor(keyBytes, initVectorBytes);
 
-            var memoryStream = new MemoryStream(cipherTextBytes);
+            using var memoryStream = new MemoryStream(cipherTextBytes);
 
-            var cryptoStream = new CryptoStream(memoryStream, decryptor, CryptoStreamMode.Read);
+            using var cryptoStream = new CryptoStream(memoryStream, decryptor, CryptoStreamMode.Read);
 
             var plainTextBytes = new byte[cipherTextBytes.Length];
 
-            var decryptedByteCount = cryptoStream.Read(plainTextBytes, 0, plainTextBytes.Length);
+            var decryptedByteCount = 0;
+            int read;
+            while ((read = cryptoStream.Read(plainTextBytes, decryptedByteCount, plainTextBytes.Length - decryptedByteCount)) > 0)
+            {
+                decryptedByteCount += read;
+            }
 
             memoryStream.Close();
             cryptoStream.Close();
