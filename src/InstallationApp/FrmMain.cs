@@ -177,11 +177,11 @@ namespace InstallationApp
             textBoxPushAppReason.MaxLength = MaxPushReason;
 
             // The combos are filled with defaults before any registry read, so each has items and
-            // a selection even when the key is absent. Load2FaPolicy("0") selects "All users
-            // logging on", which is not its index 0.
+            // a selection even when the key is absent. Load2FaPolicy(OnlineOption2Fa) selects "All
+            // users logging on", which is not its index 0.
             LoadOffLineAuth("");
             LoadInitialAuth("-1");
-            Load2FaPolicy("0");
+            Load2FaPolicy(OnlineOption2Fa);
             LoadLoggingLevelComboBox(LogLevelNone);
             LoadSecureComboBox("1");
 
@@ -1747,12 +1747,12 @@ namespace InstallationApp
             // Items.Add returns 0 here, so an empty key selects "5". An unknown key is appended as
             // a new item and selected. Matching is on exact text, so "15" adds a new entry, and so
             // would " 10".
-            var index = comboBoxCommsTimeout.Items.Add(new System.Web.UI.WebControls.ListItem("5"));
-            comboBoxCommsTimeout.Items.Add(new System.Web.UI.WebControls.ListItem("6"));
-            comboBoxCommsTimeout.Items.Add(new System.Web.UI.WebControls.ListItem("7"));
-            comboBoxCommsTimeout.Items.Add(new System.Web.UI.WebControls.ListItem("8"));
-            comboBoxCommsTimeout.Items.Add(new System.Web.UI.WebControls.ListItem("9"));
-            comboBoxCommsTimeout.Items.Add(new System.Web.UI.WebControls.ListItem("10"));
+            var index = comboBoxCommsTimeout.Items.Add(new System.Web.UI.WebControls.ListItem(ListBox5));
+            comboBoxCommsTimeout.Items.Add(new System.Web.UI.WebControls.ListItem(ListBox6));
+            comboBoxCommsTimeout.Items.Add(new System.Web.UI.WebControls.ListItem(ListBox7));
+            comboBoxCommsTimeout.Items.Add(new System.Web.UI.WebControls.ListItem(ListBox8));
+            comboBoxCommsTimeout.Items.Add(new System.Web.UI.WebControls.ListItem(ListBox9));
+            comboBoxCommsTimeout.Items.Add(new System.Web.UI.WebControls.ListItem(ListBox10));
 
             if (!string.IsNullOrEmpty(key))
             {
