@@ -414,7 +414,7 @@ namespace InstallationApp
                 // All three combos hold ListItem objects with a selection set by their Load
                 // methods. These casts and the .Value reads below depend on those methods having
                 // run.
-                var sfa2Fa = (System.Web.UI.WebControls.ListItem)comboBoxInitialAuthMethod.SelectedItem;
+                var autoAuthMethodItem = (System.Web.UI.WebControls.ListItem)comboBoxInitialAuthMethod.SelectedItem;
                 var offlineItem = (System.Web.UI.WebControls.ListItem)comboOffLineAuth.SelectedItem;
                 var onlineItem = (System.Web.UI.WebControls.ListItem)combo2FaPolicy.SelectedItem;
 
@@ -424,7 +424,7 @@ namespace InstallationApp
                 textBoxFido2Origin.Text = textBoxFido2Origin.Text.TrimEnd('/');
 
                 // Validate auto push method vs FIDO settings
-                if (!checkBoxAllowFidoSecurityKeys.Checked && sfa2Fa.Value == ListBoxSecurityKeyVal)
+                if (!checkBoxAllowFidoSecurityKeys.Checked && autoAuthMethodItem.Value == ListBoxSecurityKeyVal)
                 {
                     // This check runs before anything is written, so a rejected combination leaves
                     // the registry untouched. The FIDO checkbox handler resets the combo when that
@@ -451,7 +451,7 @@ namespace InstallationApp
                     _hashPassCode,
                     offlineItem.Value,
                     comboBoxCommsTimeout.Text,
-                    sfa2Fa.Value,
+                    autoAuthMethodItem.Value,
                     textBoxFidoAppId.Text,
                     checkboxSendSMS.Checked ? "1" : "0",
                     checkBoxAllowOtp.Checked ? "1" : "0",
@@ -554,7 +554,7 @@ namespace InstallationApp
             string byPassCode,
             string allowOffLineAuth,
             string commsTimeout,
-            string authAuthMethod,
+            string autoAuthMethod,
             string u2FAppId,
             string sendSms,
             string allowOtp,
@@ -614,7 +614,7 @@ namespace InstallationApp
             softwareKey.SetValue(SyleLioKeyAllowSms, string.IsNullOrEmpty(sendSms) ? "0" : sendSms);
             softwareKey.SetValue(SyleLioKeyAllowEmail, string.IsNullOrEmpty(sendEmail) ? "0" : sendEmail);
             softwareKey.SetValue(SyleLioKeyAllowCall, string.IsNullOrEmpty(call) ? "0" : call);
-            softwareKey.SetValue(SyleLioKeyAutoAuthMethod, string.IsNullOrEmpty(authAuthMethod) ? string.Empty : authAuthMethod);
+            softwareKey.SetValue(SyleLioKeyAutoAuthMethod, string.IsNullOrEmpty(autoAuthMethod) ? string.Empty : autoAuthMethod);
             softwareKey.SetValue(SyleLioKeyPushAppName,
                 string.IsNullOrEmpty(textBoxPushAppName.Text) ? string.Empty : textBoxPushAppName.Text);
             softwareKey.SetValue(SyleLioKeyPushReason,
@@ -1504,7 +1504,7 @@ namespace InstallationApp
                 _session = properties.Get(SyleLioSessionSeconds);
                 _session = string.IsNullOrEmpty(_session) ? "0" : _session;
                 var authLoginLocation = properties.Get(SyleLioKeyAuthLoginLocation);
-                _authLoginLocation = string.IsNullOrEmpty(authLoginLocation) ? "0" : properties.Get(SyleLioKeyAuthLoginLocation);
+                _authLoginLocation = string.IsNullOrEmpty(authLoginLocation) ? "0" : authLoginLocation;
 
                 listBoxLog.Items.Add(string.Format(Properties.Resources.FrmMain_buttonImport_Click_ImportFile, path));
                 listBoxLog.Refresh();
@@ -1582,8 +1582,8 @@ namespace InstallationApp
                 properties.Set(SyleLioKeyAllowUserToChangePassword, checkBoxAllowUserToChangePassword.Checked ? "1" : "0");
                 properties.Set(SyleLioKeyAllowOfflineFido2, checkBoxAllowOfflineFido2.Checked ? "1" : "0");
 
-                var authAuthMethod = (System.Web.UI.WebControls.ListItem)comboBoxInitialAuthMethod.SelectedItem;
-                properties.Set(SyleLioKeyAutoAuthMethod, authAuthMethod.Value);
+                var autoAuthMethod = (System.Web.UI.WebControls.ListItem)comboBoxInitialAuthMethod.SelectedItem;
+                properties.Set(SyleLioKeyAutoAuthMethod, autoAuthMethod.Value);
 
                 var offLineOption = (System.Web.UI.WebControls.ListItem)comboOffLineAuth.SelectedItem;
                 properties.Set(SyleLioKeyAllowOffLineAuth, offLineOption.Value);
@@ -1591,8 +1591,8 @@ namespace InstallationApp
                 var sfaOption = (System.Web.UI.WebControls.ListItem)combo2FaPolicy.SelectedItem;
                 properties.Set(SyleLioSfaFallBackOptions, sfaOption.Value);
 
-                var traceOnOffOption = (System.Web.UI.WebControls.ListItem)comboBoxLogLevel.SelectedItem;
-                properties.Set(SyleLioKeyLogLevel, traceOnOffOption.Value);
+                var logLevelOption = (System.Web.UI.WebControls.ListItem)comboBoxLogLevel.SelectedItem;
+                properties.Set(SyleLioKeyLogLevel, logLevelOption.Value);
 
                 var session = GetCredProvKeyString(SyleLioSessionSeconds);
                 properties.Set(SyleLioSessionSeconds, string.IsNullOrEmpty(session) ? "0" : session);
@@ -1637,17 +1637,17 @@ namespace InstallationApp
         private void LoadRegistryLoggingSettings()
         {
             // Migrate the old on/off trace setting to a log level and delete the old registry entry
-            var ol = GetCredProvKeyString(SyleLioKeyTraceOn, null);
+            var traceOn = GetCredProvKeyString(SyleLioKeyTraceOn, null);
             // A non-null value means the old TraceOn entry exists: "1" becomes the Trace level and
             // anything else becomes None. SetValue runs before DeleteValue, so the level is
             // written before the old entry goes. DeleteValue without the flag would throw if the
             // entry were missing, but it was just read. This write happens during load and needs
             // write access to the key.
-            if (ol != null)
+            if (traceOn != null)
             {
                 using (var registryKey = Registry.LocalMachine.OpenSubKey(CredProvSubKeyPath, true))
                 {
-                    registryKey.SetValue(SyleLioKeyLogLevel, ol.Equals(@"1") ? LogLevelTrace : LogLevelNone);
+                    registryKey.SetValue(SyleLioKeyLogLevel, traceOn.Equals(@"1") ? LogLevelTrace : LogLevelNone);
                     registryKey.DeleteValue(SyleLioKeyTraceOn);
                 }
             }
