@@ -23,8 +23,8 @@ namespace DalveVan.Crypto
         {
             try
             {
-                var encEasyMain = new ASCIIEncoding();
-                byte[] buf2 = encEasyMain.GetBytes(k);
+                var ascii = new ASCIIEncoding();
+                byte[] buf2 = ascii.GetBytes(k);
                 _mIv = ih;
                 _mLocalKey = Util.ByteToHex(buf2);
                 _mSaltValue = sh;
@@ -62,18 +62,16 @@ namespace DalveVan.Crypto
 
         public byte[] LocalEncVariableStringData(string data)
         {
-            var ana = new UTF8Encoding();
-            var buf = ana.GetBytes(data);
-            var buf2 = LocalEncVariableData(buf);
-            return buf2;
+            var utf8 = new UTF8Encoding();
+            var buf = utf8.GetBytes(data);
+            return LocalEncVariableData(buf);
         }
 
         public string LocalEncVariableStringDataToBase64(string data)
         {
-            var ana = new UTF8Encoding();
-            var buf = ana.GetBytes(data);
-            var buf2 = LocalEncVariableData(buf);
-            return Convert.ToBase64String(buf2);
+            var utf8 = new UTF8Encoding();
+            var buf = utf8.GetBytes(data);
+            return Convert.ToBase64String(LocalEncVariableData(buf));
         }
 
         public byte[] LocalEncVariableData(byte[] data)
@@ -89,8 +87,8 @@ namespace DalveVan.Crypto
             }
 
             var strlength = $"{data.Length:D5}";
-            var ea = new ASCIIEncoding();
-            var buflen = ea.GetBytes(strlength);
+            var ascii = new ASCIIEncoding();
+            var buflen = ascii.GetBytes(strlength);
             var buf = new byte[data.Length + 5];
 
             Array.Copy(buflen, 0, buf, 0, buflen.Length);
@@ -99,7 +97,7 @@ namespace DalveVan.Crypto
             var initVector = Util.HexToByte(_mIv);
             var saltValue = Util.HexToByte(_mSaltValue);
             var buf1 = Util.HexToByte(_mLocalKey);
-            var buf2 = EncryptionTools.EncryptAes(
+            return EncryptionTools.EncryptAes(
                 buf,
                 buf1,
                 saltValue,
@@ -108,9 +106,6 @@ namespace DalveVan.Crypto
                 initVector,
                 MKeySize,
                 _pdev);
-
-
-            return buf2;
         }
 
         public byte[] LocalDecVariableData(byte[] data)

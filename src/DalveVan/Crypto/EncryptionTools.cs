@@ -13,9 +13,9 @@ namespace DalveVan.Crypto
             PBKDF2_HMACSHA1
         };
 
-        private static byte[] _mPbEderivedPassword;
+        private static byte[] _mPbeDerivedPassword;
 
-        public static byte[] PbeDerivedPassword => _mPbEderivedPassword;
+        public static byte[] PbeDerivedPassword => _mPbeDerivedPassword;
 
 
         public static byte[] EncryptAes(byte[] plainTextBytes,
@@ -29,13 +29,13 @@ namespace DalveVan.Crypto
         {
             if (pdev == PasswordDerivation.PBKDF2_HMACSHA1)
             {
-                _mPbEderivedPassword = new byte[keySize / 8];
+                _mPbeDerivedPassword = new byte[keySize / 8];
                 Pbkdf2WithHmacsha1(keyBytes, keyBytes.Length, saltValueBytes, saltValueBytes.Length,
-                    passwordIterations, keySize / 8, ref _mPbEderivedPassword);
+                    passwordIterations, keySize / 8, ref _mPbeDerivedPassword);
                 keyBytes = new byte[keySize / 8];
                 for (var i = 0; i < keySize / 8; i++)
                 {
-                    keyBytes[i] = _mPbEderivedPassword[i];
+                    keyBytes[i] = _mPbeDerivedPassword[i];
                 }
             }
             else if (pdev != PasswordDerivation.NONE && pdev != PasswordDerivation.PBKDF1_SHA1)
@@ -70,14 +70,14 @@ namespace DalveVan.Crypto
         {
             if (pdev == PasswordDerivation.PBKDF2_HMACSHA1)
             {
-                _mPbEderivedPassword = new byte[keySize / 8];
+                _mPbeDerivedPassword = new byte[keySize / 8];
                 Pbkdf2WithHmacsha1(keyBytes, keyBytes.Length, saltValueBytes, saltValueBytes.Length,
-                    passwordIterations, keySize / 8, ref _mPbEderivedPassword);
-                keyBytes = new byte[_mPbEderivedPassword.Length];
+                    passwordIterations, keySize / 8, ref _mPbeDerivedPassword);
+                keyBytes = new byte[_mPbeDerivedPassword.Length];
 
                 for (var i = 0; i < keySize / 8; i++)
                 {
-                    keyBytes[i] = _mPbEderivedPassword[i];
+                    keyBytes[i] = _mPbeDerivedPassword[i];
                 }
             }
             else if (pdev != PasswordDerivation.PBKDF1_SHA1)
