@@ -285,7 +285,7 @@ namespace InstallationApp
             // undecoded text and an all-zero salt.
             if (passwordWithSaltBytes.Length <= salt.Length)
             {
-                return new PartnerUserPassword(pw, salt, PartnerUserPassword.PartnerUserPasswordFormat.Invalid); ;
+                return new PartnerUserPassword(pw, salt, PartnerUserPassword.PartnerUserPasswordFormat.Invalid);
             }
             byte[] hashBytes = new byte[passwordWithSaltBytes.Length - salt.Length];
             Array.Copy(passwordWithSaltBytes, 0, hashBytes, 0, passwordWithSaltBytes.Length - salt.Length);
