@@ -494,8 +494,7 @@ namespace InstallationApp
         private string EncryptField(string passcode, string data)
         {
             var h = new EncryptionHelper(Iv, passcode, Salt);
-            var encryptedData = h.LocalEncVariableStringDataToBase64(data);
-            return encryptedData;
+            return h.LocalEncVariableStringDataToBase64(data);
         }
 
         private string DecryptField(string passcode, string data)
@@ -505,8 +504,7 @@ namespace InstallationApp
             try
             {
                 var helper = new EncryptionHelper(Iv, passcode, Salt);
-                var decryptedData = helper.LocalDecVariableStringFromBase64(data);
-                return decryptedData;
+                return helper.LocalDecVariableStringFromBase64(data);
             }
             catch (Exception)
             {
