@@ -54,8 +54,6 @@ namespace DalveVan.Crypto
             cryptoStream.Write(plainTextBytes, 0, plainTextBytes.Length);
             cryptoStream.FlushFinalBlock();
             var cipherTextBytes = memoryStream.ToArray();
-            memoryStream.Close();
-            cryptoStream.Close();
             return cipherTextBytes;
         }
 
@@ -105,8 +103,6 @@ namespace DalveVan.Crypto
                 decryptedByteCount += read;
             }
 
-            memoryStream.Close();
-            cryptoStream.Close();
             var plainTextBytesRet = new byte[decryptedByteCount];
             Array.Copy(plainTextBytes, plainTextBytesRet, decryptedByteCount);
 
